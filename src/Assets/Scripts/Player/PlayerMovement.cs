@@ -34,6 +34,9 @@ public class PlayerMovement : MonoBehaviour
 
 	void Awake()
 	{
+		//The character chosen in the menu (see GameMaster script)
+		playerCharacter = GameMaster.Instance.playerCharacter;
+
 		//Assign the RigidBody2D
 		rb = GetComponent<Rigidbody2D>();
 

@@ -66,6 +66,9 @@ public class PlayerProperties : MonoBehaviour
 		playerstate = GetComponent<PlayerState>();
 		rb = GetComponent<Rigidbody2D>();
 		props = this;
+
+		//The weapon chosen in the menu (see GameMaster script)
+		selectedWeapon = GameMaster.Instance.selectedWeapon;
 	}
 
 	//---FinishRespawn---

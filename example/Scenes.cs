@@ -41,11 +41,10 @@ public static class Scenes
 		return box;
 	}
 
-	static Text Label(string name, GameObject parent, string text, Color color = default(Color))
+	static Text Label(string name, GameObject parent, string text)
 	{
 		Text label = Make(name, parent, layer: 5).AddComponent<Text>();
 		label.text = text;
-		label.color = color.a == 0f ? Color.white : color;
 		return label;
 	}
 
@@ -126,7 +125,8 @@ public static class Scenes
 		ui.medLowHealth = new Color(1f, 1f, 0f);
 		ui.lowhealth = new Color(1f, 0.5f, 0f);
 		ui.dangerHealth = new Color(1f, 0f, 0f);
-		ui.healthText = Label("Health", hud, "100", ui.highHealth);
+		ui.healthText = Label("Health", hud, "100");
+		ui.healthText.color = ui.highHealth;
 		ui.scoreText = Label("Score", hud, "0");
 		ui.roundText = Label("Round", hud, "");
 		ui.openingText = Label("Opening", hud, "");

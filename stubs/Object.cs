@@ -52,7 +52,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { active = value; }
 		public bool CompareTag(string value) { return tag == value; }
@@ -97,8 +96,8 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public virtual Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		internal bool awake;
+		internal bool started;
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
@@ -115,7 +114,7 @@ namespace UnityEngine
 		Transform parentTransform;
 
 		public override Transform transform { get { return this; } }
-		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+		public Transform parent { get { return parentTransform; } }
 
 		public void SetParent(Transform newParent)
 		{

@@ -108,6 +108,10 @@ public class ArenaTests : Arena
 	[Fact]
 	public void SwingHoldsItsAnimationAndFacingUntilCompleteAndFire2AndMenuAreLogged()
 	{
+		//Disabled and enabled again, the attack still hears when the swing completes
+		PlayerAttack attack = state.GetComponent<PlayerAttack>();
+		attack.enabled = false;
+		attack.enabled = true;
 		Do("fire1");
 		Assert.Equal("playerswing", anim.AnimationName);
 		Hold("MovementHorizontal", -1f, 10);

@@ -57,6 +57,7 @@ public class CallTests : Arena
 		Assert.Equal(0f, state.transform.position.y);
 		Do("wait 70");
 		Assert.Equal(100, props.playerHealth);
+		Assert.True(props.canTakeDamage);
 		Assert.Equal(RigidbodyConstraints2D.FreezeRotation, body.constraints);
 		props.ChangePlayerScore(3);
 		props.playerLives = 1;
@@ -68,16 +69,16 @@ public class CallTests : Arena
 		PlayerProperties.BroadcastGameOverEvent -= raised;
 		Assert.True(gameOver);
 		Assert.Equal("Menu", SceneManager.GetActiveScene().name);
-		Assert.Equal(1, PlayerPrefs.GetInt("savedScore"));
-		Assert.Equal("$1", Find<Text>("Money").text);
+		Assert.Equal(3, PlayerPrefs.GetInt("savedScore"));
+		Assert.Equal("$3", Find<Text>("Money").text);
 	}
 
 	[Fact]
-	public void ScoreShowsAndAddsOneToTheSavedMoney()
+	public void ScoreShowsAndAddsToTheSavedMoney()
 	{
 		props.ChangePlayerScore(5);
 		Assert.Equal("5", Find<Text>("Score").text);
-		Assert.Equal(1, GameMaster.Instance.savedScore);
+		Assert.Equal(5, GameMaster.Instance.savedScore);
 	}
 
 	[Fact]
@@ -112,8 +113,11 @@ public class CallTests : Arena
 		save.CheckScore("Bob", 12);
 		save.SaveScore("Cy", 3);
 		string[] saved = XDocument.Load("Assets/Resources/HiScores.xml").Root.Elements("PlayerInfo").Select(p => p.Element("Name").Value + p.Element("Score").Value).ToArray();
-		Assert.Equal(new[] { "Test0", "Bob12", "Cy3" }, saved);
+		Assert.Equal(new[] { "Bob12", "Cy3" }, saved);
 		Assert.Equal("Cy", save.GetScores().name);
+		Assert.Equal(3, save.GetScores().score);
+		SceneManager.LoadScene("DayArena");
+		Do("wait 1");
 		Assert.Equal(3, save.GetScores().score);
 	}
 }

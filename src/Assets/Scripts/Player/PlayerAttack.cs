@@ -47,6 +47,16 @@ public class PlayerAttack : MonoBehaviour
 		anim.state.Complete += HandleAnimationCompletionEvent;
 	}
 
+	//---OnEnable---
+	//---Registers the AnimationCompletion event again when this object is back in focus or active (Start registers it first)---
+	void OnEnable()
+	{
+		if(anim != null)
+		{
+			anim.state.Complete += HandleAnimationCompletionEvent;
+		}
+	}
+
 	//---OnDisable---
 	//---Unregisters the AnimationCompletion event once this object is no longer in focus or active---
 	void OnDisable()

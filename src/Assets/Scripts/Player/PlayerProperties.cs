@@ -209,7 +209,7 @@ public class PlayerProperties : MonoBehaviour
 		}
 		else
 		{
-			if(canTakeDamage)
+			if(canTakeDamage && change < 0)
 			{
 				canTakeDamage = false;
 
@@ -259,7 +259,7 @@ public class PlayerProperties : MonoBehaviour
 	public void ChangePlayerScore(int change)
 	{
 		playerScore += change;
-		GameMaster.Instance.savedScore++;			//FORGIVE THE SINS OF MY YOUTH
+		GameMaster.Instance.savedScore += change;			//FORGIVE THE SINS OF MY YOUTH
 		
 		if(BroadcastPlayerScoreEvent != null)
 		{

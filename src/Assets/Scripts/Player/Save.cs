@@ -11,7 +11,7 @@ public class Save : MonoBehaviour {
 	void Start () 
 	{
 		int score = PlayerProperties.props.playerScore;
-		SaveScore("Test", score);
+		CheckScore("Test", score);
 
 		PlayerScoreInfo scoreInfo = GetScores();
 	}

@@ -82,14 +82,14 @@ public class CallTests : Arena
 	}
 
 	[Fact]
-	public void PurchaseNeedsMoreScoreThanTheCostAndArmsThePlayer()
+	public void PurchaseNeedsTheCostAndArmsThePlayer()
 	{
 		props.ChangePlayerScore(10);
-		props.PurchaseNewWeapon(10, Weapons.excaliber);
+		props.PurchaseNewWeapon(15, Weapons.excaliber);
 		Assert.Equal(10, props.playerScore);
 		Assert.Equal(Weapons.brewersBat, props.weaponProperty);
-		props.PurchaseNewWeapon(5, Weapons.goldBat);
-		Assert.Equal(5, props.playerScore);
+		props.PurchaseNewWeapon(10, Weapons.goldBat);
+		Assert.Equal(0, props.playerScore);
 		Assert.Equal(Weapons.goldBat, props.weaponProperty);
 		Assert.Equal(Weapons.goldBat, Find<ActiveWeapon>("Weapon").selectedWeapon);
 	}

@@ -272,7 +272,7 @@ public class PlayerProperties : MonoBehaviour
 	public void PurchaseNewWeapon(int cost, Weapons desiredWeapon)
 	{
 		Debug.Log("HERE");
-		if(playerScore - cost <= 0)
+		if(playerScore - cost < 0)
 		{
 			Debug.Log("Too expensive");
 			return;

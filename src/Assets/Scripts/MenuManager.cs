@@ -690,7 +690,6 @@ public class MenuManager : MonoBehaviour
             {
                 case 0:
                     weaponSelectOptions[0].GetComponent<Image>().sprite = weaponSelectionFocused;
-                    weaponSelectOptions[0].GetComponent<Image>().sprite = weaponSelectOptions[0].GetComponent<Image>().sprite;
                     weaponSelectOptions[1].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[2].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[3].GetComponent<Image>().sprite = weaponSelectionUnfocused;
@@ -708,7 +707,6 @@ public class MenuManager : MonoBehaviour
                 case 1:
                     weaponSelectOptions[0].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[1].GetComponent<Image>().sprite = weaponSelectionFocused;
-                    weaponSelectOptions[1].GetComponent<Image>().sprite = weaponSelectOptions[1].GetComponent<Image>().sprite;
                     weaponSelectOptions[2].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[3].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[4].GetComponent<Image>().sprite = weaponSelectionUnfocused;
@@ -726,7 +724,6 @@ public class MenuManager : MonoBehaviour
                     weaponSelectOptions[0].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[1].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[2].GetComponent<Image>().sprite = weaponSelectionFocused;
-                    weaponSelectOptions[2].GetComponent<Image>().sprite = weaponSelectOptions[2].GetComponent<Image>().sprite;
                     weaponSelectOptions[3].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[4].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[5].GetComponent<Image>().sprite = weaponSelectionUnfocused;
@@ -744,7 +741,6 @@ public class MenuManager : MonoBehaviour
                     weaponSelectOptions[1].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[2].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[3].GetComponent<Image>().sprite = weaponSelectionFocused;
-                    weaponSelectOptions[3].GetComponent<Image>().sprite = weaponSelectOptions[3].GetComponent<Image>().sprite;
                     weaponSelectOptions[4].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[5].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[6].GetComponent<Image>().sprite = weaponSelectionUnfocused;
@@ -762,7 +758,6 @@ public class MenuManager : MonoBehaviour
                     weaponSelectOptions[2].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[3].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[4].GetComponent<Image>().sprite = weaponSelectionFocused;
-                    weaponSelectOptions[4].GetComponent<Image>().sprite = weaponSelectOptions[4].GetComponent<Image>().sprite;
                     weaponSelectOptions[5].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[6].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[7].GetComponent<Image>().sprite = weaponSelectionUnfocused;
@@ -780,7 +775,6 @@ public class MenuManager : MonoBehaviour
                     weaponSelectOptions[3].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[4].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[5].GetComponent<Image>().sprite = weaponSelectionFocused;
-                    weaponSelectOptions[5].GetComponent<Image>().sprite = weaponSelectOptions[5].GetComponent<Image>().sprite;
                     weaponSelectOptions[6].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[7].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[8].GetComponent<Image>().sprite = weaponSelectionUnfocused;
@@ -798,7 +792,6 @@ public class MenuManager : MonoBehaviour
                     weaponSelectOptions[4].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[5].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[6].GetComponent<Image>().sprite = weaponSelectionFocused;
-                    weaponSelectOptions[6].GetComponent<Image>().sprite = weaponSelectOptions[6].GetComponent<Image>().sprite;
                     weaponSelectOptions[7].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[8].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[9].GetComponent<Image>().sprite = backUnfocused;
@@ -816,7 +809,6 @@ public class MenuManager : MonoBehaviour
                     weaponSelectOptions[5].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[6].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[7].GetComponent<Image>().sprite = weaponSelectionFocused;
-                    weaponSelectOptions[7].GetComponent<Image>().sprite = weaponSelectOptions[7].GetComponent<Image>().sprite;
                     weaponSelectOptions[8].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[9].GetComponent<Image>().sprite = backUnfocused;
                     weaponSelectOptions[10].GetComponent<Image>().sprite = startUnfocused;
@@ -835,7 +827,6 @@ public class MenuManager : MonoBehaviour
                     weaponSelectOptions[7].GetComponent<Image>().sprite = weaponSelectionUnfocused;
                     weaponSelectOptions[8].GetComponent<Image>().sprite = weaponSelectionFocused;
                     weaponSelectOptions[9].GetComponent<Image>().sprite = backUnfocused;
-                    weaponSelectOptions[9].GetComponent<Image>().sprite = weaponSelectOptions[9].GetComponent<Image>().sprite;
                     weaponSelectOptions[10].GetComponent<Image>().sprite = startUnfocused;
                     desiredWeapon = Weapons.excaliber;
                     GameMaster.Instance.selectedWeapon = desiredWeapon;

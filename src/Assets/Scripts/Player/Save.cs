@@ -34,7 +34,6 @@ public class Save : MonoBehaviour {
 	public void SaveScore(string name, int score)
 	{
 		//save player score
-		string nameString = score.ToString();
 		XDocument saveGame = XDocument.Load(saveFile);
 		XElement scoresElement = saveGame.Element("Scores");
 		

@@ -82,7 +82,7 @@ public class PlayerProperties : MonoBehaviour
 		GetComponent<MeshRenderer>().enabled = true;
 		
 		//Replenish the player's health meter
-		ChangePlayerHealth(100);
+		ChangePlayerHealth(maxPlayerHealth);
 
 		rb.constraints = RigidbodyConstraints2D.None;
 		rb.constraints = RigidbodyConstraints2D.FreezeRotation;
